@@ -33,29 +33,32 @@ namespace eReader
 
                 string cabUrl = "http://downloads.example/download/WinMo/GarviLinInstaller.cab";
                 WebRequest request = WebRequest.Create( cabUrl );
-                WebResponse response = request.GetResponse();
-                Int64 iSize = response.ContentLength;
-
-                FileStream outputStream = File.Create( @".\GarviLinInstaller.cab" );
-
-                Byte[] buffer = new Byte[256];
-                Int32 readCount = 0;
-                Int32 totalRead = 0;
-
-                while (0 != (readCount = response.GetResponseStream().Read( buffer, 0, 256 )))
+                using (WebResponse response = request.GetResponse())
                 {
-                    totalRead += readCount;
-                    if (totalRead < iSize)
+                    Int64 iSize = response.ContentLength;
+
+                    using (FileStream outputStream = File.Create( @".\GarviLinInstaller.cab" ))
                     {
+                        Byte[] buffer = new Byte[256];
+                        Int32 readCount = 0;
+                        Int32 totalRead = 0;
+
+                        while (0 != (readCount = response.GetResponseStream().Read( buffer, 0, 256 )))
+                        {
+                            totalRead += readCount;
+                            if (totalRead < iSize)
+                            {
+                                ReportProgress( totalRead / (double)iSize );
+                            }
+
+                            outputStream.Write( buffer, 0, readCount );
+                        }
+
+                        outputStream.Close();
+                        response.GetResponseStream().Close();
                         ReportProgress( totalRead / (double)iSize );
                     }
-
-                    outputStream.Write( buffer, 0, readCount );
                 }
-
-                outputStream.Close();
-                response.GetResponseStream().Close();
-                ReportProgress( totalRead / (double)iSize );
             }
             catch (Exception)
             {
