@@ -56,7 +56,11 @@ namespace eReader
 
                         outputStream.Close();
                         response.GetResponseStream().Close();
-                        ReportProgress( totalRead / (double)iSize );
+                        if (iSize >= 0 && totalRead != iSize)
+                        {
+                            throw new IOException( "The download does not match its reported length." );
+                        }
+                        ReportProgress( 1 );
                     }
                 }
             }
