@@ -43,7 +43,7 @@ namespace eReader
                         Int32 readCount = 0;
                         Int32 totalRead = 0;
 
-                        while (0 != (readCount = response.GetResponseStream().Read( buffer, 0, 256 )))
+                        while (0 != (readCount = response.GetResponseStream().Read( buffer, 0, buffer.Length )))
                         {
                             totalRead += readCount;
                             if (totalRead < iSize)
