@@ -19,9 +19,7 @@ namespace eReader
 
         private void _InstallUpdatePictureBox_Click( object sender, EventArgs e )
         {
-            ThreadStart DownLoadOrInstall = new ThreadStart( DownloadAndInstallUpdate );
-
-            Thread newThread = new Thread( DownLoadOrInstall );
+            Thread newThread = new Thread( DownloadAndInstallUpdate );
             newThread.Start();
         }
 
