@@ -72,8 +72,7 @@ namespace eReader
         {
             if (InvokeRequired)
             {
-                ReportErrorDelegate del = new ReportErrorDelegate( ReportError );
-                Invoke( del );
+                Invoke( new ReportErrorDelegate( ReportError ) );
             }
             else
             {
@@ -97,8 +96,7 @@ namespace eReader
         {
             if (InvokeRequired)
             {
-                ReportProgressDelegate del = new ReportProgressDelegate( ReportProgress );
-                Invoke( del, new object[]{ p } );
+                Invoke( new ReportProgressDelegate( ReportProgress ), p );
             }
             else
             {
