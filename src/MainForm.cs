@@ -104,8 +104,7 @@ namespace eReader
                 {
                     _ProgressBar.Visible = false;
 
-                    ProcessStartInfo processInfo = new ProcessStartInfo( "GarviLinInstaller.cab", "" );
-                    Process.Start( processInfo );
+                    Process.Start( "GarviLinInstaller.cab" );
                     
                     Close();
                 }
